@@ -35,12 +35,6 @@ public partial class ApresentacaoAlarmes : UserControl<ModeloApresentacaoAlarmes
   private static readonly IBrush CorVoltar = new ImmutableSolidColorBrush(0xFF9DFDFF);
   private static readonly IBrush CorIconeCabecalho = new ImmutableSolidColorBrush(0xFFFC1D2F);
 
-#if DEBUG
-  public ApresentacaoAlarmes() : this(new ModeloApresentacaoAlarmes())
-  {
-  }
-#endif
-
   /// <inheritdoc />
   public ApresentacaoAlarmes(ModeloApresentacaoAlarmes modelo) : base(modelo)
   {

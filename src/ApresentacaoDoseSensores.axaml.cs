@@ -1,5 +1,4 @@
 using Solribex.Apresentacao.Avalonia.Buttons;
-using Solribex.Apresentacao.Avalonia.Graficos;
 using Solribex.Apresentacao.Avalonia.Inputs;
 using Solribex.Apresentacao.Avalonia.Inputs.TextBoxTypes;
 using Solribex.Apresentacao.Avalonia.PopUp;
@@ -9,7 +8,6 @@ using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao.Cadastro;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao.Utils;
 using Avalonia.Controls;
-using Solribex.Maquina.Cadastro.ModeloAplicacao;
 using Avalonia.Input;
 
 namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.Apresentacao

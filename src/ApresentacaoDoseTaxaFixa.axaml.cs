@@ -3,7 +3,6 @@ using Avalonia.Input;
 using Avalonia.Interactivity;
 using Avalonia.Markup.Xaml;
 using Solribex.Apresentacao.Avalonia.Preview;
-using Solribex.Maquina.Cadastro.ModeloAplicacao;
 using Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPulverizacao.TiposControlador;
 using Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentacao;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao;

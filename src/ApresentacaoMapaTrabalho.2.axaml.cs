@@ -7,6 +7,7 @@ using Avalonia.Controls.Primitives;
 using Avalonia.Controls.Templates;
 using Avalonia.Data;
 using Avalonia.Data.Converters;
+using Avalonia.Input;
 using Avalonia.Interactivity;
 using Avalonia.Layout;
 using Avalonia.Markup.Xaml;
@@ -21,18 +22,16 @@ using Solribex.Apresentacao.Avalonia.PopUp;
 using Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp;
 using Solribex.Apresentacao.Avalonia.Preview;
 using Solribex.Apresentacao.Mapa3DLight.Avalonia;
-using Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPulverizacao.TiposControlador.EstadosControladorPulverizacao;
 using Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentacao;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao;
 using Solribex.Maquina.Mensagens.ModuloControladorPulverizacao.ControladorPulverizacao;
-using Solribex.Maquina.Mensagens.ModuloControladorPulverizacao.EstadoControlador;
 using Solribex.Maquina.Mensagens.ModuloControladorPulverizacao.Sensores;
 using Solribex.Mapa.Mensagens.Mapas;
 
 namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.Apresentacao;
 
 public partial class ApresentacaoMapaTrabalho : 
-    UserControl<ModeloApresentacaoMapaTrabalho, Cadastro.ServicoAplicacao.DominioControlador.ModuloPulverizacao.TiposControlador.IdentidadeTipoControladorPulverizacao, Void>,
+    UserControl<ModeloApresentacaoMapaTrabalho, Cadastro.ServicoAplicacao.DominioControlador.ModuloPulverizacao.TiposControlador.IdentidadeTipoControladorPulverizacao>,
     IRecipient<IMensagemCicloPulverizacao>,
     IRecipient<IMensagemSensorVelocidade>
 {
@@ -95,32 +94,6 @@ public partial class ApresentacaoMapaTrabalho :
         WeakReferenceMessenger.Default.Register<IMensagemCicloPulverizacao>(this);
         
         WeakReferenceMessenger.Default.Register<IMensagemSensorVelocidade>(this);
-    }
-
-    private void SelectingProduto_OnSelectionChanged(object? sender, SelectionChangedEventArgs e)
-    {
-        // This fires on every selection change of the product combo, including changes pushed
-        // through the two-way ProdutoSelecionado binding.
-        this.ModeloApresentacao.Solicitacoes.EnvieSolicitacaoSelecionarProduto();
-    }
-
-    private void SelectingSensor_OnSelectionChanged(object? sender, SelectionChangedEventArgs e)
-    {
-        // SensorSelecionado is tested as a bool: true asks for the flow sensor, false for the RPM
-        // sensor. This handler is wired to a combo whose SelectedItem is bound two-way to
-        // SensorSelecionado.
-        if (this.ModeloApresentacao.SensorSelecionado)
-            this.ModeloApresentacao.Solicitacoes.EnvieSolicitacaoUtilizarSensorVazao();
-        else 
-            this.ModeloApresentacao.Solicitacoes.EnvieSolicitacaoUtilizarSensorRpm();
-    }
-
-    private void SelectingLegenda_OnSelectionChanged(object? sender, SelectionChangedEventArgs e)
-    {
-        // This sends the legend that is currently selected in the sensor presentation model. The
-        // handler's event arguments are not read.
-        this.ModeloApresentacao.ApresentacaoDosSensores.EnvieLegendaSelecionada(
-            this.ModeloApresentacao.ApresentacaoDosSensores.LegendaSensorSelecionada);
     }
 
     /// <summary>
@@ -334,6 +307,8 @@ public partial class ApresentacaoMapaTrabalho :
             ColumnDefinitions = new ColumnDefinitions("450"),
             Margin = new Thickness(24, 0, 24, 0)
         };
+        // The figures of the popup are those of the spraying cycle that Receive keeps current.
+        informacoes.Bind(DataContextProperty, new Binding("ApresentacaoCiclo"));
 
         var rotuloVelocidade = CrieRotulo(0);
         rotuloVelocidade.Text = StringsLiquido.VelocidadeKmH;

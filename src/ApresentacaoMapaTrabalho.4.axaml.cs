@@ -4,7 +4,7 @@ using Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPulver
 
 namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.Apresentacao
 {
-    public partial class ApresentacaoMapaTrabalho : UserControl<ModeloApresentacaoMapaTrabalho, IdentidadeTipoControladorPulverizacao?>
+    public partial class ApresentacaoMapaTrabalho : UserControl<ModeloApresentacaoMapaTrabalho, IdentidadeTipoControladorPulverizacao>
     {
         /// <summary>
         /// Builds the application-state row for the work map. Children go into a single-row grid

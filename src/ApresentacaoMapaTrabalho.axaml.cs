@@ -11,29 +11,15 @@ using Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp;
 using Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp.Models;
 using Solribex.Apresentacao.Avalonia.Preview;
 using Solribex.Apresentacao.Avalonia.Utils;
-using Solribex.Apresentacao.LayoutCor.Avalonia.Floating;
-using Solribex.Apresentacao.LayoutCor.MapaLayout;
 using Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentacao;
 using Solribex.Maquina.Controladores.ControladorNavegacao.ModeloApresentacao;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao;
-using Solribex.Maquina.Dominio.DisplayMapaLayout;
-using Solribex.Mapas.Mensagens;
-using Solribex.Mapas.Mensagens.Botoes;
 using Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPulverizacao.TiposControlador;
-using Solribex.Framework.InfraestruturaUi.Services.DataContext;
-using Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.MapaLayout.Floating;
-using Solribex.MVVM.FluentMessages.Messages;
-using IDataStorage = Solribex.Framework.InfraestruturaUi.Services.DataContext.IDataStorage;
 
 namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.Apresentacao;
 
 public partial class ApresentacaoMapaTrabalho : UserControl<ModeloApresentacaoMapaTrabalho, IdentidadeTipoControladorPulverizacao>
-{    
-    public ApresentacaoMapaTrabalho()
-    {
-        InitializeComponent(true);
-    }
-
+{
     protected override void OnAttachedToLogicalTree(LogicalTreeAttachmentEventArgs e)
     {
         base.OnAttachedToLogicalTree(e);

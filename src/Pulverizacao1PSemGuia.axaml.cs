@@ -13,7 +13,7 @@ using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao.
 using Solribex.Maquina.Mensagens.ModuloControlador.Alarmes.Dados;
 using Solribex.Validation;
 
-namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.Apresentacao
+namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.Apresentacao.Navegacao
 {
     public class Pulverizacao1PSemGuia : TemplatedControl
     {

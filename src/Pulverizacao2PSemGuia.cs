@@ -10,17 +10,14 @@ using Avalonia.Threading;
 
 using Solribex.Apresentacao.Avalonia;
 using Solribex.Apresentacao.Avalonia.Buttons;
-using Solribex.Apresentacao.Graficos.Avalonia;
 using Solribex.Infraestrutura.Dependency;
 using Solribex.Maquina.Apresentacao.Avalonia.Componentes.Navegacao;
 using Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentacao.Base;
-using Solribex.Maquina.Controladores.ControladorNavegacao.ModeloApresentacao.Base;
-using Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.Base;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.Componentes;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao.Cadastro;
 using Solribex.Maquina.Mensagens.ModuloControlador.Alarmes.Dados;
 
-namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.Apresentacao;
+namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.Apresentacao.Navegacao;
 /// <summary>
 /// Spraying screen for two products without a guidance line. Panels that an expanded panel would
 /// cover are hidden while it is open and shown again when it closes.

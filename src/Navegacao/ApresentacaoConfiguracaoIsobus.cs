@@ -8,7 +8,6 @@ using Solribex.Apresentacao.Avalonia.Preview;
 using Solribex.Mapa.Mensagens.Mapas.Dados;
 using Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentacao.Base;
 using Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentacao.Navegacao;
-using Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.Unitario;
 using Solribex.Maquina.Mensagens.ModuloControlador.Alarmes.Dados;
 
 public partial class ApresentacaoConfiguracaoIsobus : UserControl<ModeloApresentacaoConfiguracaoIsobus, Void, Void>

@@ -10,7 +10,7 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.Apresentacao.Nav
 /// Screen for the ISOBUS-with-guidance setup; its XAML binds the whole view model as
 /// PulverizacaoBasica, so this model must also expose the basic spraying commands.
 /// </summary>
-public class ApresentacaoConfiguracaoIsobusGuia
+public partial class ApresentacaoConfiguracaoIsobusGuia
     : UserControl<ModeloApresentacaoConfiguracaoIsobusGuia, Void, Void>
 {
     public ApresentacaoConfiguracaoIsobusGuia()

@@ -10,7 +10,7 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.Apresentacao.Nav
 /// Single-product positional screen; only DoseProduto1 is bound, and the view model itself is
 /// passed as PulverizacaoBasica.
 /// </summary>
-public class ApresentacaoConfiguracaoPosicional1P
+public partial class ApresentacaoConfiguracaoPosicional1P
     : UserControl<ModeloApresentacaoConfiguracaoPosicional1P, Void, Void>
 {
     public ApresentacaoConfiguracaoPosicional1P()

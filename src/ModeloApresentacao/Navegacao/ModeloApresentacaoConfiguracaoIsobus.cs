@@ -1,0 +1,35 @@
+using Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentacao.Base;
+using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao.Cadastro;
+
+namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentacao.Navegacao;
+
+/// <summary>
+/// Model of the Isobus configuration screen.
+/// </summary>
+public class ModeloApresentacaoConfiguracaoIsobus : ComandosPulverizacaoBasica
+{
+    public ModeloApresentacaoConfiguracaoIsobus(ModeloControladorPulverizacao controlador)
+        : base(controlador)
+    {
+    }
+
+    public ModeloControladorPulverizacao ModeloControlador => ControladorDaPulverizacao;
+
+    public float DoseProduto1
+    {
+        get => LeiaDose(0);
+        set => EscrevaDose(0, value, nameof(DoseProduto1));
+    }
+
+    public float DoseProduto2
+    {
+        get => LeiaDose(1);
+        set => EscrevaDose(1, value, nameof(DoseProduto2));
+    }
+
+    public float DoseProduto3
+    {
+        get => LeiaDose(2);
+        set => EscrevaDose(2, value, nameof(DoseProduto3));
+    }
+}
