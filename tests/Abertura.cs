@@ -1,4 +1,4 @@
-using System;
+using System.Globalization;
 using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Headless;
@@ -12,8 +12,14 @@ namespace Testes;
 
 public static class AplicacaoTestes
 {
-    public static AppBuilder BuildAvaloniaApp() =>
-        AppBuilder.Configure<App>().UseHeadless(new AvaloniaHeadlessPlatformOptions());
+    /// <summary>
+    /// The figures are checked as the invariant culture writes them.
+    /// </summary>
+    public static AppBuilder BuildAvaloniaApp()
+    {
+        CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
+        return AppBuilder.Configure<App>().UseHeadless(new AvaloniaHeadlessPlatformOptions());
+    }
 }
 
 /// <summary>

@@ -35,4 +35,10 @@ public static class StringsLiquido
     public static string ApresentacaoListaDeAlarmesComboBoxDataGridColuna4 => "Prioridade";
     public static string ApresentacaoListaDeAlarmesSeletorPaginaTitulo1 => "Página";
     public static string ApresentacaoListaDeAlarmesSeletorPaginaTitulo2 => "de";
+    public static string TituloIndicadoresLiquido => "Indicadores do líquido";
+    public static string TipoPulverizacao => "Tipo de pulverização";
+    public static string DoseAlvo => "Dose alvo";
+    public static string VazaoAlvo => "Vazão alvo";
+    public static string Rotacao => "Rotação";
+    public static string Pressao => "Pressão";
 }
