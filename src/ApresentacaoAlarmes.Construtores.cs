@@ -3,6 +3,7 @@ using Avalonia.Controls;
 using Avalonia.Controls.Templates;
 using Avalonia.Data.Converters;
 using Avalonia.Media;
+using Solribex.Maquina.Mensagens.ModuloControlador.Alarmes.Dados;
 
 namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.Apresentacao;
 
@@ -21,11 +22,11 @@ public partial class ApresentacaoAlarmes
     private static Geometry CriarIconeUltimaPag() => new StreamGeometry();
 
     /// <summary>
-    /// True when every bound field holds a value: a page button has nothing to act on before the
-    /// page figures exist.
+    /// True when every bound page figure is a page (1 or more): with no alarms there is page 0 of
+    /// 0 and no page button has anything to act on.
     /// </summary>
     private static IMultiValueConverter CriarAllFieldsValidConverter() =>
-        new FuncMultiValueConverter<object?, bool>(valores => valores.All(v => v is int numero ? numero > 0 : v is not null));
+        new FuncMultiValueConverter<int, bool>(paginas => paginas.All(pagina => pagina > 0));
 
     private static IDataTemplate CriarTemplateFiltro() =>
         new FuncDataTemplate<object>((filtro, _) => new TextBlock { Text = filtro?.ToString() });
@@ -33,6 +34,9 @@ public partial class ApresentacaoAlarmes
     private static ITemplate<Panel?> CriarPainelAlarmes() =>
         new FuncTemplate<Panel?>(() => new StackPanel());
 
+    /// <summary>
+    /// One row for each alarm of the page; the row binds the alarm that its presenter holds.
+    /// </summary>
     private static IDataTemplate CriarTemplateAlarme() =>
-        new FuncDataTemplate<object>((_, escopo) => (Control)ModelosAlarme.CriarItemAlarme(null!));
+        new FuncDataTemplate<Alarme>((_, _) => (Control)ModelosAlarme.CriarItemAlarme(null!));
 }
