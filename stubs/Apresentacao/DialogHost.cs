@@ -9,6 +9,7 @@ using Avalonia.Controls;
 using Avalonia.Controls.Templates;
 using Avalonia.Layout;
 using Avalonia.Media;
+using Avalonia.Threading;
 using Avalonia.VisualTree;
 using CommunityToolkit.Mvvm.Input;
 using Solribex.Apresentacao.Avalonia.Buttons;
@@ -38,7 +39,9 @@ public class DialogHost : ContentControl
     public DialogHost()
     {
         OpenDialogCommand = new RelayCommand(() => Abra(DialogContentTemplate?.Build(DataContext)));
-        CloseDialogCommand = new RelayCommand(Feche);
+        // Closes once the input at hand is done: a dialog button's Click runs this command before
+        // its Tapped, which a button already taken out of the tree would not get.
+        CloseDialogCommand = new RelayCommand(() => Dispatcher.UIThread.Post(Feche));
         IsVisible = false;
         lock (Hosts)
             Hosts.Add(new WeakReference<DialogHost>(this));
