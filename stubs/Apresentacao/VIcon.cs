@@ -6,12 +6,9 @@ using Avalonia.Media;
 
 namespace Solribex.Apresentacao.Avalonia.MarkupExtensions;
 
-public enum VIconPosition
-{
-    Left,
-    Right
-}
-
+/// <summary>
+/// Position is the side of the content that the icon takes.
+/// </summary>
 public class VIcon : AvaloniaObject
 {
     public static readonly AttachedProperty<Geometry?> IconProperty = AvaloniaProperty.RegisterAttached<VIcon, Control, Geometry?>("Icon");
@@ -19,7 +16,7 @@ public class VIcon : AvaloniaObject
     public static readonly AttachedProperty<double> HeightProperty = AvaloniaProperty.RegisterAttached<VIcon, Control, double>("Height", double.NaN);
     public static readonly AttachedProperty<IBrush?> ForegroundProperty = AvaloniaProperty.RegisterAttached<VIcon, Control, IBrush?>("Foreground");
     public static readonly AttachedProperty<Thickness> MarginProperty = AvaloniaProperty.RegisterAttached<VIcon, Control, Thickness>("Margin");
-    public static readonly AttachedProperty<VIconPosition> PositionProperty = AvaloniaProperty.RegisterAttached<VIcon, Control, VIconPosition>("Position");
+    public static readonly AttachedProperty<Dock> PositionProperty = AvaloniaProperty.RegisterAttached<VIcon, Control, Dock>("Position", Dock.Left);
 
     public static Geometry? GetIcon(Control control) => control.GetValue(IconProperty);
     public static void SetIcon(Control control, Geometry? value) => control.SetValue(IconProperty, value);
@@ -31,6 +28,6 @@ public class VIcon : AvaloniaObject
     public static void SetForeground(Control control, IBrush? value) => control.SetValue(ForegroundProperty, value);
     public static Thickness GetMargin(Control control) => control.GetValue(MarginProperty);
     public static void SetMargin(Control control, Thickness value) => control.SetValue(MarginProperty, value);
-    public static VIconPosition GetPosition(Control control) => control.GetValue(PositionProperty);
-    public static void SetPosition(Control control, VIconPosition value) => control.SetValue(PositionProperty, value);
+    public static Dock GetPosition(Control control) => control.GetValue(PositionProperty);
+    public static void SetPosition(Control control, Dock value) => control.SetValue(PositionProperty, value);
 }
