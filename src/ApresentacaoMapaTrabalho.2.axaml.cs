@@ -56,6 +56,8 @@ public partial class ApresentacaoMapaTrabalho :
     {
         // This updates only the speed shown in the cycle section. It does not touch the other
         // values from the spraying cycle.
+        // A screen that the host has not yet given its model skips it.
+        if (this.DataContext is null) return;
         this.ModeloApresentacao.ApresentacaoCiclo.VelocidadeKmH = message.VelocidadeKmH;
     }
 
@@ -64,6 +66,8 @@ public partial class ApresentacaoMapaTrabalho :
     {
         // Every field of the cycle message is copied to the cycle model one at a time, so a field
         // added to the message is not shown until it is assigned here.
+        // A screen that the host has not yet given its model skips it.
+        if (this.DataContext is null) return;
         this.ModeloApresentacao.ApresentacaoCiclo.IdentificadorTipoPulverizacao =
             message.IdentificadorTipoPulverizacao;
             

@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using Avalonia.Controls;
 using Avalonia.Controls.Templates;
 using Avalonia.Data.Converters;
+using Avalonia.Markup.Xaml.XamlIl.Runtime;
 using Avalonia.Media;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.Apresentacao.Converters;
 
@@ -34,8 +36,32 @@ public partial class ApresentacaoMapaTrabalho
     private static IValueConverter CrieSensorErroDoseVisibilityConverter() => new SensorErroDoseVisibilityConverter();
 
     private static IDataTemplate CrieModeloLegendaSelecionavel() =>
-        new FuncDataTemplate<object>((legenda, _) => new TextBlock { Text = legenda?.ToString() });
+        new FuncDataTemplate<string>((legenda, _) => new TextBlock { Text = legenda });
 
+    /// <summary>
+    /// Each legend row is CriarLinhaEstadoAplicacao, whose static resources are looked up on this
+    /// screen and whose names go into the row's own scope (every row names its error text alike).
+    /// </summary>
     private IDataTemplate CrieModeloItemLegenda() =>
-        new FuncDataTemplate<object>((_, _) => (Control)CriarLinhaEstadoAplicacao(null!));
+        new FuncDataTemplate<object>((_, escopo) =>
+        {
+            var linha = (Control)CriarLinhaEstadoAplicacao(new ProvedorLinha(this, escopo));
+            NameScope.SetNameScope(linha, escopo);
+            return linha;
+        });
+
+    /// <summary>
+    /// What StaticResourceExtension and the name registration ask of the row's service provider:
+    /// the parents that hold resources, and the name scope.
+    /// </summary>
+    private sealed class ProvedorLinha(ApresentacaoMapaTrabalho tela, INameScope escopo)
+        : IServiceProvider, IAvaloniaXamlIlParentStackProvider
+    {
+        public IEnumerable<object> Parents => [tela];
+
+        public object? GetService(Type tipo) =>
+            tipo == typeof(IAvaloniaXamlIlParentStackProvider) ? this
+            : tipo == typeof(INameScope) ? escopo
+            : null;
+    }
 }
