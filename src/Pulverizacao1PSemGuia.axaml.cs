@@ -156,7 +156,7 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.Apresentacao.Nav
             }
 
             // The template must provide every PART_ name below; the lookups are typed, so a part
-            // of another type counts as missing.
+            // of another type makes Find throw.
             panelTempo = e.NameScope.Find<InfoTempoLiquido>("PART_panelTempo");
             panelDose = e.NameScope.Find<InfoDoseLiquido1P>("PART_panelDose");
 

@@ -1,4 +1,5 @@
 using System.Collections.ObjectModel;
+using System.Runtime.CompilerServices;
 using CommunityToolkit.Mvvm.ComponentModel;
 using Solribex.Mapa.Mensagens.Mapas.Dados;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao.Cadastro;
@@ -8,7 +9,7 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentac
 
 /// <summary>
 /// Base of the configuration screens' models, which each screen hands whole to its spraying panel.
-/// The doses are those of the controller's products, in their order.
+/// The doses are the planned doses of the controller's products, in their order.
 /// </summary>
 public abstract partial class ComandosPulverizacaoBasica : ModeloApresentacaoBase<Void>
 {
@@ -28,11 +29,20 @@ public abstract partial class ComandosPulverizacaoBasica : ModeloApresentacaoBas
     public ObservableCollection<Alarme> Alarmes => ControladorDaPulverizacao.Alarmes;
 
     /// <summary>
+    /// Every configuration screen shows the first product's dose.
+    /// </summary>
+    public float DoseProduto1
+    {
+        get => LeiaDose(0);
+        set => EscrevaDose(0, value);
+    }
+
+    /// <summary>
     /// The planned dose of the product at that position; 0 while it has none.
     /// </summary>
     protected float LeiaDose(int indice) => ControladorDaPulverizacao.Produtos[indice].DosePlanejada ?? 0;
 
-    protected void EscrevaDose(int indice, float dose, string propriedade)
+    protected void EscrevaDose(int indice, float dose, [CallerMemberName] string propriedade = "")
     {
         var produto = ControladorDaPulverizacao.Produtos[indice];
         if (produto.DosePlanejada == dose)

@@ -18,10 +18,4 @@ public class ModeloApresentacaoConfiguracaoIncremental1PGuia : ComandosPulveriza
     public ModeloControladorPulverizacao ModeloControlador => ControladorDaPulverizacao;
 
     public ControladorVeiculoGuia ModeloNavegacao { get; }
-
-    public float DoseProduto1
-    {
-        get => LeiaDose(0);
-        set => EscrevaDose(0, value, nameof(DoseProduto1));
-    }
 }

@@ -6,7 +6,7 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentac
 /// <summary>
 /// Model of the Incremental2P configuration screen.
 /// </summary>
-public class ModeloApresentacaoConfiguracaoIncremental2P : ComandosPulverizacaoBasica
+public class ModeloApresentacaoConfiguracaoIncremental2P : ComandosPulverizacao2P
 {
     public ModeloApresentacaoConfiguracaoIncremental2P(ModeloControladorPulverizacao controlador)
         : base(controlador)
@@ -14,16 +14,4 @@ public class ModeloApresentacaoConfiguracaoIncremental2P : ComandosPulverizacaoB
     }
 
     public ModeloControladorPulverizacao Controlador => ControladorDaPulverizacao;
-
-    public float DoseProduto1
-    {
-        get => LeiaDose(0);
-        set => EscrevaDose(0, value, nameof(DoseProduto1));
-    }
-
-    public float DoseProduto2
-    {
-        get => LeiaDose(1);
-        set => EscrevaDose(1, value, nameof(DoseProduto2));
-    }
 }

@@ -6,7 +6,7 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentac
 /// <summary>
 /// Model of the Incremental2PGuia configuration screen.
 /// </summary>
-public class ModeloApresentacaoConfiguracaoIncremental2PGuia : ComandosPulverizacaoBasica
+public class ModeloApresentacaoConfiguracaoIncremental2PGuia : ComandosPulverizacao2P
 {
     public ModeloApresentacaoConfiguracaoIncremental2PGuia(ModeloControladorPulverizacao controlador)
         : base(controlador)
@@ -14,16 +14,4 @@ public class ModeloApresentacaoConfiguracaoIncremental2PGuia : ComandosPulveriza
     }
 
     public ModeloControladorPulverizacao Controlador => ControladorDaPulverizacao;
-
-    public float DoseProduto1
-    {
-        get => LeiaDose(0);
-        set => EscrevaDose(0, value, nameof(DoseProduto1));
-    }
-
-    public float DoseProduto2
-    {
-        get => LeiaDose(1);
-        set => EscrevaDose(1, value, nameof(DoseProduto2));
-    }
 }

@@ -14,10 +14,4 @@ public class ModeloApresentacaoConfiguracaoPosicional1P : ComandosPulverizacaoBa
     }
 
     public ModeloControladorPulverizacao ModeloControlador => ControladorDaPulverizacao;
-
-    public float DoseProduto1
-    {
-        get => LeiaDose(0);
-        set => EscrevaDose(0, value, nameof(DoseProduto1));
-    }
 }

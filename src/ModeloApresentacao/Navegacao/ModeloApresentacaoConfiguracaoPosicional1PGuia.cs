@@ -18,10 +18,4 @@ public class ModeloApresentacaoConfiguracaoPosicional1PGuia : ComandosPulverizac
     public ModeloControladorPulverizacao ControladorPulverizacao => ControladorDaPulverizacao;
 
     public ControladorVeiculoGuia ControladorNavegacao { get; }
-
-    public float DoseProduto1
-    {
-        get => LeiaDose(0);
-        set => EscrevaDose(0, value, nameof(DoseProduto1));
-    }
 }

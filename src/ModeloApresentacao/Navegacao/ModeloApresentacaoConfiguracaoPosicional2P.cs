@@ -6,7 +6,7 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentac
 /// <summary>
 /// Model of the Posicional2P configuration screen.
 /// </summary>
-public class ModeloApresentacaoConfiguracaoPosicional2P : ComandosPulverizacaoBasica
+public class ModeloApresentacaoConfiguracaoPosicional2P : ComandosPulverizacao2P
 {
     public ModeloApresentacaoConfiguracaoPosicional2P(ModeloControladorPulverizacao controlador)
         : base(controlador)
@@ -14,16 +14,4 @@ public class ModeloApresentacaoConfiguracaoPosicional2P : ComandosPulverizacaoBa
     }
 
     public ModeloControladorPulverizacao ControladorPulverizacao => ControladorDaPulverizacao;
-
-    public float DoseProduto1
-    {
-        get => LeiaDose(0);
-        set => EscrevaDose(0, value, nameof(DoseProduto1));
-    }
-
-    public float DoseProduto2
-    {
-        get => LeiaDose(1);
-        set => EscrevaDose(1, value, nameof(DoseProduto2));
-    }
 }
