@@ -113,6 +113,7 @@ public class ConfiguracaoTests
         var popup = Parte<DialogHost>(guia, "PART_ImportarArquivosPopUp");
         popup.OpenDialogCommand.Execute(null);
         ((ModeloApresentacaoConfiguracaoPosicional1PGuia)guia.DataContext!).ControladorNavegacao.ComandoCloseImportarPopup!.Execute(null);
+        Dispatcher.UIThread.RunJobs();
         Assert.False(popup.IsOpen);
     }
 
