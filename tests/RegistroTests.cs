@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using Avalonia.Logging;
 using Avalonia.Controls;
 using Avalonia.Headless.XUnit;
 using Avalonia.Threading;
@@ -25,9 +27,27 @@ public class RegistroTests
         "ApresentacaoMapaTrabalho", "ApresentacaoAlarmes"
     };
 
+    /// <summary>
+    /// Keeps what Avalonia reports of bindings, resources and templates while a screen is shown.
+    /// </summary>
+    private sealed class Relatos : ILogSink
+    {
+        public readonly List<string> Erros = new();
+
+        public bool IsEnabled(LogEventLevel level, string area) => level >= LogEventLevel.Warning;
+
+        public void Log(LogEventLevel level, string area, object? source, string messageTemplate) =>
+            Erros.Add($"{area}: {messageTemplate}");
+
+        public void Log(LogEventLevel level, string area, object? source, string messageTemplate, params object?[] propertyValues) =>
+            Erros.Add($"{area}: {messageTemplate} {string.Join(", ", propertyValues)}");
+    }
+
     [AvaloniaFact]
     public void CadaTelaRegistradaAbreComSeuModelo()
     {
+        var relatos = new Relatos();
+        Logger.Sink = relatos;
         var terminal = new Terminal(ControladorExemplo.Crie());
         foreach (var nome in Telas)
         {
@@ -40,5 +60,7 @@ public class RegistroTests
             Assert.True(tela.GetVisualDescendants().Count() > 5, nome);
             janela.Close();
         }
+        Logger.Sink = null;
+        Assert.Empty(relatos.Erros);
     }
 }
