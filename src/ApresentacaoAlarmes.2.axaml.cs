@@ -137,7 +137,8 @@ public partial class ApresentacaoAlarmes : UserControl<ModeloApresentacaoAlarmes
         CriarCabecalhoColuna(StringsLiquido.ApresentacaoListaDeAlarmesComboBoxDataGridColuna1, new CornerRadius(8, 0, 0, 0)),
         CriarCabecalhoColuna(StringsLiquido.ApresentacaoListaDeAlarmesComboBoxDataGridColuna2, new CornerRadius(0)),
         CriarCabecalhoColuna(StringsLiquido.ApresentacaoListaDeAlarmesComboBoxDataGridColuna3, new CornerRadius(0)),
-        CriarCabecalhoColuna(StringsLiquido.ApresentacaoListaDeAlarmesComboBoxDataGridColuna4, new CornerRadius(0, 8, 0, 0))
+        CriarCabecalhoColuna(StringsLiquido.ApresentacaoListaDeAlarmesComboBoxDataGridColuna4, new CornerRadius(0)),
+        CriarCabecalhoColuna(StringsLiquido.ApresentacaoListaDeAlarmesComboBoxDataGridColuna5, new CornerRadius(0, 8, 0, 0))
       }
     };
 
@@ -297,7 +298,7 @@ public partial class ApresentacaoAlarmes : UserControl<ModeloApresentacaoAlarmes
     Height = 64,
     Margin = new Thickness(0),
     Padding = new Thickness(0),
-    Width = 294.5,
+    Width = 236,
     Child = new TextBlock
     {
       FontSize = 32,

@@ -45,6 +45,7 @@ public partial class ApresentacaoAlarmes
             var painel = new StackPanel();
             raiz.Child = painel;
             painel.Orientation = Orientation.Horizontal;
+            painel.Spacing = 1;
 
             var textoDataHora = new TextBlock();
             painel.Children.Add(textoDataHora);
@@ -57,9 +58,9 @@ public partial class ApresentacaoAlarmes
             textoDataHora.HorizontalAlignment = HorizontalAlignment.Center;
             textoDataHora.TextWrapping = TextWrapping.Wrap;
             textoDataHora.VerticalAlignment = VerticalAlignment.Center;
-            // Four columns of 294.5 plus the priority column of 294.5 give a row width of 5 ×
-            // 294.5 = 1472.5.
-            textoDataHora.Width = 294.5;
+            // Five columns of 236, 1 apart like the headers, fill the 1184 table: 5 × 236 + 4 =
+            // 1184.
+            textoDataHora.Width = 236;
 
             var rotuloNome = new Label();
             painel.Children.Add(rotuloNome);
@@ -71,7 +72,7 @@ public partial class ApresentacaoAlarmes
             rotuloNome.HorizontalContentAlignment = HorizontalAlignment.Center;
             rotuloNome.VerticalAlignment = VerticalAlignment.Center;
             rotuloNome.VerticalContentAlignment = VerticalAlignment.Center;
-            rotuloNome.Width = 294.5;
+            rotuloNome.Width = 236;
 
             var rotuloDescricao = new Label();
             painel.Children.Add(rotuloDescricao);
@@ -83,13 +84,13 @@ public partial class ApresentacaoAlarmes
             rotuloDescricao.HorizontalContentAlignment = HorizontalAlignment.Center;
             rotuloDescricao.VerticalAlignment = VerticalAlignment.Center;
             rotuloDescricao.VerticalContentAlignment = VerticalAlignment.Center;
-            rotuloDescricao.Width = 294.5;
+            rotuloDescricao.Width = 236;
 
             var molduraPrioridade = new Border();
             painel.Children.Add(molduraPrioridade);
             molduraPrioridade.HorizontalAlignment = HorizontalAlignment.Left;
             molduraPrioridade.VerticalAlignment = VerticalAlignment.Top;
-            molduraPrioridade.Width = 294.5;
+            molduraPrioridade.Width = 236;
 
             var seloPrioridade = new Border();
             molduraPrioridade.Child = seloPrioridade;
@@ -104,8 +105,8 @@ public partial class ApresentacaoAlarmes
             // With Height 50 and vertical padding 7 + 7, the priority text has 36 of height,
             // enough for the 24-point font.
             seloPrioridade.Padding = new Thickness(16.5, 7, 16.5, 7);
-            // The badge is narrower than its 294.5 column, so it sits centred in it with 32.25 on
-            // each side.
+            // The badge is narrower than its 236 column, so it sits centred in it with 3 on each
+            // side.
             seloPrioridade.Width = 230;
             seloPrioridade.Height = 50;
             seloPrioridade.VerticalAlignment = VerticalAlignment.Center;
@@ -140,7 +141,7 @@ public partial class ApresentacaoAlarmes
             rotuloSituacao.HorizontalContentAlignment = HorizontalAlignment.Center;
             rotuloSituacao.VerticalAlignment = VerticalAlignment.Center;
             rotuloSituacao.VerticalContentAlignment = VerticalAlignment.Center;
-            rotuloSituacao.Width = 294.5;
+            rotuloSituacao.Width = 236;
 
             return raiz;
         }

@@ -358,7 +358,7 @@ public partial class ApresentacaoMapaTrabalho :
             {
                 Background = Pincel(CorFundo),
                 BorderBrush = Pincel(CorDestaque),
-                Opacity = 50,
+                Opacity = 0.5,
                 CornerRadius = new CornerRadius(12),
                 BorderThickness = new Thickness(4),
                 HorizontalAlignment = HorizontalAlignment.Center,
@@ -544,8 +544,10 @@ public partial class ApresentacaoMapaTrabalho :
             ItemTemplate = CrieModeloItemLegenda()
         };
         itensLegenda.Bind(ItemsControl.ItemsSourceProperty, new Binding("ItensLegenda"));
-        // The legend list scrolls inside the fixed 587 px row instead of growing the panel.
-        painel.Children.Add(new ScrollViewer { Content = itensLegenda });
+        // The legend list scrolls inside the fixed 587 px row instead of growing the panel: the
+        // stack panel gives it unbounded height, so it is held to the 322 px that the title, the
+        // two combos, the interval line and their spacing leave of the row.
+        painel.Children.Add(new ScrollViewer { Content = itensLegenda, MaxHeight = 322 });
 
         return painel;
     }

@@ -24,13 +24,13 @@ public partial class ApresentacaoMapaTrabalho : UserControl<ModeloApresentacaoMa
     {
         base.OnAttachedToLogicalTree(e);
         // The model can raise its error event at any time, so the handler is attached once the
-        // view joins the logical tree and detached in OnUnloaded.
+        // view joins the logical tree and detached when it leaves it.
         ModeloApresentacao.ShowPopupErro += ShowPopupErro;
     }
 
-    protected override void OnUnloaded(RoutedEventArgs e)
+    protected override void OnDetachedFromLogicalTree(LogicalTreeAttachmentEventArgs e)
     {
-        base.OnUnloaded(e);
+        base.OnDetachedFromLogicalTree(e);
         ModeloApresentacao.ShowPopupErro -= ShowPopupErro;
     }
 

@@ -243,11 +243,12 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.Apresentacao.Nav
         }
 
         /// <summary>
-        /// Only the dose panel is shown again here.
+        /// The dose panel and the alarm button are shown again here.
         /// </summary>
         private void PanelTempoUnexpanded(object? sender, Avalonia.Interactivity.RoutedEventArgs e)
         {
             panelDose!.IsVisible = true;
+            botaoAlarme!.IsVisible = true;
         }
 
         /// <summary>
@@ -262,6 +263,7 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.Apresentacao.Nav
         private void PanelDoseUnexpanded(object? sender, Avalonia.Interactivity.RoutedEventArgs e)
         {
             panelTempo!.IsVisible = true;
+            botaoAlarme!.IsVisible = true;
         }
 
         /// <summary>

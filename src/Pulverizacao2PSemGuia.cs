@@ -142,6 +142,12 @@ public class Pulverizacao2PSemGuia : TemplatedControl
             cortroleMapa.Unexpanded -= ControleMapaUnexpanded;
         }
 
+        if (botaoSuperior is not null)
+        {
+            botaoSuperior.Expanded -= BotaoSuperiorExpanded;
+            botaoSuperior.Unexpanded -= BotaoSuperiorUnexpanded;
+        }
+
         panelTempo = e.NameScope.Find<InfoTempoLiquido>("PART_panelTempo");
         panelDose = e.NameScope.Find<InfoDoseLiquido2P>("PART_panelDose");
         botaoCorte = e.NameScope.Find<VStatusButton>("PART_botaoCorte");
@@ -220,7 +226,7 @@ public class Pulverizacao2PSemGuia : TemplatedControl
 
 
     /// <summary>
-    /// Only the dose panel is restored when this panel closes. The alarm button stays hidden here.
+    /// The dose panel and the alarm button are restored when this panel closes.
     /// </summary>
     private void PanelTempoExpanded(object? sender, RoutedEventArgs e)
     {
@@ -231,6 +237,7 @@ public class Pulverizacao2PSemGuia : TemplatedControl
     private void PanelTempoUnexpanded(object? sender, RoutedEventArgs e)
     {
         panelDose.IsVisible = true;
+        botaoAlarme.IsVisible = true;
     }
 
     private void PanelDoseExpanded(object? sender, RoutedEventArgs e)
@@ -242,6 +249,7 @@ public class Pulverizacao2PSemGuia : TemplatedControl
     private void PanelDoseUnexpanded(object? sender, RoutedEventArgs e)
     {
         panelTempo.IsVisible = true;
+        botaoAlarme.IsVisible = true;
     }
 
     /// <summary>

@@ -59,6 +59,21 @@ public class AlarmesTests
     private static VButton[] BotoesPagina(Control tela) =>
         tela.GetVisualDescendants().OfType<VButton>().Where(b => b.VText is null).ToArray();
 
+    /// <summary>
+    /// Each cell of the first row starts under its column header, and the row ends where the
+    /// headers do.
+    /// </summary>
+    private static void ConfiraColunas(Control tela)
+    {
+        var cabecalhos = ((Panel)tela.GetVisualDescendants().OfType<TextBlock>()
+            .First(t => t.Text == StringsLiquido.ApresentacaoListaDeAlarmesComboBoxDataGridColuna1).Parent!.Parent!).Children;
+        var celulas = ((Panel)tela.GetVisualDescendants().OfType<ItemsControl>().Single(i => i is not ComboBox)
+            .GetRealizedContainers().First().GetVisualDescendants().OfType<StackPanel>().First()).Children;
+        double Inicio(Control c) => c.TranslatePoint(default, tela)!.Value.X;
+        Assert.Equal(cabecalhos.Select(Inicio), celulas.Select(Inicio));
+        Assert.Equal(Inicio(cabecalhos[^1]) + cabecalhos[^1].Bounds.Width, Inicio(celulas[^1]) + celulas[^1].Bounds.Width);
+    }
+
     private static bool[] Habilitados(Control tela) => BotoesPagina(tela).Select(b => b.IsEffectivelyEnabled).ToArray();
 
     private static void Clique(Window janela, Button botao)
@@ -88,6 +103,7 @@ public class AlarmesTests
         var botoes = BotoesPagina(tela);
         Assert.Equal("Página 1 de 3", Indicador(tela));
         Assert.Equal(new[] { "A1", "A2", "A3", "A4", "A5" }, Linhas(tela));
+        ConfiraColunas(tela);
         Assert.Equal(new[] { false, false, true, true }, Habilitados(tela));
         Assert.False(TextoSemAlarmesVisivel(tela));
 

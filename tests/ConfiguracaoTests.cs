@@ -59,11 +59,11 @@ public class ConfiguracaoTests
         Toque(tempo);
         Assert.False(dose.IsVisible || alarme.IsVisible);
         Toque(tempo);
-        Assert.True(dose.IsVisible);
+        Assert.True(dose.IsVisible && alarme.IsVisible);
         Toque(dose);
-        Assert.False(tempo.IsVisible);
+        Assert.False(tempo.IsVisible || alarme.IsVisible);
         Toque(dose);
-        Assert.True(tempo.IsVisible);
+        Assert.True(tempo.IsVisible && alarme.IsVisible);
 
         var status = Parte<InfoControladorStatus>(tela, "PART_panelStatus");
         var corte = Parte<VStatusButton>(tela, "PART_botaoCorte");
@@ -113,6 +113,28 @@ public class ConfiguracaoTests
         var popup = Parte<DialogHost>(guia, "PART_ImportarArquivosPopUp");
         popup.OpenDialogCommand.Execute(null);
         ((ModeloApresentacaoConfiguracaoPosicional1PGuia)guia.DataContext!).ControladorNavegacao.ComandoCloseImportarPopup!.Execute(null);
+        Dispatcher.UIThread.RunJobs();
+        Assert.False(popup.IsOpen);
+    }
+
+    /// <summary>
+    /// A host that shows the guidance screen before it gives the model: the panel's template comes
+    /// first, and the popup's close command reaches the navigation model when it arrives.
+    /// </summary>
+    [AvaloniaFact]
+    public void PainelComGuiaMostradoAntesDoModeloRecebeOFecharDoPopup()
+    {
+        var tela = new Terminal(ControladorExemplo.Crie()).AbraTela(typeof(ApresentacaoConfiguracaoPosicional1PGuia));
+        var modelo = (ModeloApresentacaoConfiguracaoPosicional1PGuia)tela.DataContext!;
+        tela.DataContext = null;
+        new Window { Width = 1280, Height = 800, Content = tela }.Show();
+        Dispatcher.UIThread.RunJobs();
+
+        tela.DataContext = modelo;
+        Dispatcher.UIThread.RunJobs();
+        var popup = Parte<DialogHost>(tela, "PART_ImportarArquivosPopUp");
+        popup.OpenDialogCommand.Execute(null);
+        modelo.ControladorNavegacao.ComandoCloseImportarPopup!.Execute(null);
         Dispatcher.UIThread.RunJobs();
         Assert.False(popup.IsOpen);
     }

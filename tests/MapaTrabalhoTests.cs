@@ -96,6 +96,13 @@ public class MapaTrabalhoTests : IDisposable
         Escolha(combos[1], M.SensorRpm);
         Assert.Equal(Esperadas(378, 432, 486, 594, 648, 702), Faixas(tela));
         Assert.Contains("(RPM)", Textos(tela));
+
+        // A legend longer than the panel's row scrolls inside it.
+        for (var i = 0; i < 10; i++)
+            tela.ModeloApresentacao.ItensLegenda.Add(new ItemLegenda("#E53935", i, i + 1));
+        tela.UpdateLayout();
+        var rolagem = tela.GetVisualDescendants().OfType<ScrollViewer>().Single(r => r.Content is ItemsControl);
+        Assert.True(rolagem.Bounds.Bottom <= 587 && rolagem.Extent.Height > rolagem.Viewport.Height);
     }
 
     [AvaloniaFact]

@@ -33,6 +33,7 @@ public static class StringsLiquido
     public static string ApresentacaoListaDeAlarmesComboBoxDataGridColuna2 => "Alarme";
     public static string ApresentacaoListaDeAlarmesComboBoxDataGridColuna3 => "Descrição";
     public static string ApresentacaoListaDeAlarmesComboBoxDataGridColuna4 => "Prioridade";
+    public static string ApresentacaoListaDeAlarmesComboBoxDataGridColuna5 => "Situação";
     public static string ApresentacaoListaDeAlarmesSeletorPaginaTitulo1 => "Página";
     public static string ApresentacaoListaDeAlarmesSeletorPaginaTitulo2 => "de";
     public static string TituloIndicadoresLiquido => "Indicadores do líquido";
