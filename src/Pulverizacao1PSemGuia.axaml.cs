@@ -73,7 +73,7 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.Apresentacao.Nav
         private InfoDoseLiquido1P? panelDose;
         private VStatusButton? botaoCorte;
         private InfoControladorStatus? panelStatus;
-        private ControleMapa? cortroleMapa;
+        private ControleMapa? controleMapa;
         private ControleSecoes? controleSecoes;
         private VButton? botaoAlarme;
         private MenuNavegacaoPulverizacao? botaoSuperior;
@@ -143,10 +143,10 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.Apresentacao.Nav
                 panelStatus.Unexpanded -= PanelStatusUnexpanded;
             }
 
-            if (cortroleMapa != null && botaoSuperior != null && controleSecoes != null)
+            if (controleMapa != null && botaoSuperior != null && controleSecoes != null)
             {
-                cortroleMapa.Expanded -= ControleMapaExpanded;
-                cortroleMapa.Unexpanded -= ControleMapaUnexpanded;
+                controleMapa.Expanded -= ControleMapaExpanded;
+                controleMapa.Unexpanded -= ControleMapaUnexpanded;
             }
 
             if (botaoSuperior != null)
@@ -167,7 +167,7 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.Apresentacao.Nav
             botaoSuperior = e.NameScope.Find<MenuNavegacaoPulverizacao>("PART_botaoSuperior");
 
             controleSecoes = e.NameScope.Find<ControleSecoes>("PART_controleSecoes");
-            cortroleMapa = e.NameScope.Find<ControleMapa>("PART_cortroleMapa");
+            controleMapa = e.NameScope.Find<ControleMapa>("PART_cortroleMapa");
 
 
             // All eight parts are checked here, after every lookup has run.
@@ -180,7 +180,7 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.Apresentacao.Nav
             Verify.Operation(botaoSuperior != null, nameof(botaoSuperior), "O template nao foi encontrado");
             Verify.Operation(controleSecoes != null, nameof(controleSecoes), "O template nao foi encontrado");
 
-            Verify.Operation(cortroleMapa != null, nameof(cortroleMapa), "O template nao foi encontrado");
+            Verify.Operation(controleMapa != null, nameof(controleMapa), "O template nao foi encontrado");
             Verify.Operation(botaoAlarme != null, nameof(botaoAlarme), "O template nao foi encontrado");
 
             // Panels are wired in pairs: expanding one hides its neighbour and collapsing it shows
@@ -202,10 +202,10 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.Apresentacao.Nav
 
             // The map handlers only toggle the sections control, but the guard also requires the
             // top menu.
-            if (cortroleMapa != null && botaoSuperior != null && controleSecoes != null)
+            if (controleMapa != null && botaoSuperior != null && controleSecoes != null)
             {
-                cortroleMapa.Expanded += ControleMapaExpanded;
-                cortroleMapa.Unexpanded += ControleMapaUnexpanded;
+                controleMapa.Expanded += ControleMapaExpanded;
+                controleMapa.Unexpanded += ControleMapaUnexpanded;
             }
 
             if (botaoSuperior != null)

@@ -55,7 +55,7 @@ public class Pulverizacao2PSemGuia : TemplatedControl
     private InfoDoseLiquido2P panelDose;
     private VStatusButton botaoCorte;
     private InfoControladorStatus panelStatus;
-    private ControleMapa cortroleMapa;
+    private ControleMapa controleMapa;
     private ControleSecoes controleSecoes;
     private VButton botaoAlarme;
     private MenuNavegacao botaoSuperior;
@@ -136,10 +136,10 @@ public class Pulverizacao2PSemGuia : TemplatedControl
             panelStatus.Unexpanded -= PanelStatusUnexpanded;
         }
 
-        if (cortroleMapa is not null && botaoSuperior is not null && controleSecoes is not null)
+        if (controleMapa is not null && botaoSuperior is not null && controleSecoes is not null)
         {
-            cortroleMapa.Expanded -= ControleMapaExpanded;
-            cortroleMapa.Unexpanded -= ControleMapaUnexpanded;
+            controleMapa.Expanded -= ControleMapaExpanded;
+            controleMapa.Unexpanded -= ControleMapaUnexpanded;
         }
 
         if (botaoSuperior is not null)
@@ -154,7 +154,7 @@ public class Pulverizacao2PSemGuia : TemplatedControl
         panelStatus = e.NameScope.Find<InfoControladorStatus>("PART_panelStatus");
         botaoSuperior = e.NameScope.Find<MenuNavegacao>("PART_botaoSuperior");
         controleSecoes = e.NameScope.Find<ControleSecoes>("PART_controleSecoes");
-        cortroleMapa = e.NameScope.Find<ControleMapa>("PART_cortroleMapa");
+        controleMapa = e.NameScope.Find<ControleMapa>("PART_cortroleMapa");
         botaoAlarme = e.NameScope.Find<VButton>("PART_panelAlarme");
 
         // Each check fails when the template has no part of that name and type. Every PART_ name
@@ -165,7 +165,7 @@ public class Pulverizacao2PSemGuia : TemplatedControl
         Validation.Verify.Operation(panelStatus is not null, nameof(panelStatus), "O template nao foi encontrado");
         Validation.Verify.Operation(botaoSuperior is not null, nameof(botaoSuperior), "O template nao foi encontrado");
         Validation.Verify.Operation(controleSecoes is not null, nameof(controleSecoes), "O template nao foi encontrado");
-        Validation.Verify.Operation(cortroleMapa is not null, nameof(cortroleMapa), "O template nao foi encontrado");
+        Validation.Verify.Operation(controleMapa is not null, nameof(controleMapa), "O template nao foi encontrado");
         Validation.Verify.Operation(botaoAlarme is not null, nameof(botaoAlarme), "O template nao foi encontrado");
 
 
@@ -187,10 +187,10 @@ public class Pulverizacao2PSemGuia : TemplatedControl
 
         // The map handlers are attached only when the map, the sections and the top menu are all
         // found, because the map handlers change the visibility of the last two.
-        if (cortroleMapa is not null && botaoSuperior is not null && controleSecoes is not null)
+        if (controleMapa is not null && botaoSuperior is not null && controleSecoes is not null)
         {
-            cortroleMapa.Expanded += ControleMapaExpanded;
-            cortroleMapa.Unexpanded += ControleMapaUnexpanded;
+            controleMapa.Expanded += ControleMapaExpanded;
+            controleMapa.Unexpanded += ControleMapaUnexpanded;
         }
 
 
