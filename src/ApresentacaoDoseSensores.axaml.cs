@@ -36,13 +36,13 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.Apresentacao
             }
             else
             {
-                ((ModeloApresentacaoBase<ModeloControladorPulverizacao>)this.ModeloApresentacao!).ComandoVoltar.Execute(null);
+                this.ModeloApresentacao!.ComandoVoltar.Execute(null);
             }
         }
 
         private void PopUpSairSemSalvar(object sender, Avalonia.Input.TappedEventArgs e)
         {
-            ((ModeloApresentacaoBase<ModeloControladorPulverizacao>)this.ModeloApresentacao!).ComandoVoltar.Execute(null);
+            this.ModeloApresentacao!.ComandoVoltar.Execute(null);
         }
 
         private void PopUpSalvarAntesDeVoltar(object sender, Avalonia.Input.TappedEventArgs e)
