@@ -207,7 +207,7 @@ public class Pulverizacao2PSemGuia : TemplatedControl
     /// Stopping the timer before starting it again makes the 4 second countdown begin again from
     /// now instead of going on from an earlier start.
     /// </summary>
-    private void RestarCloseTimer()
+    private void RestartCloseTimer()
     {
         closeMenuTimer.Stop();
         closeMenuTimer.Start();
