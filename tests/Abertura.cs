@@ -2,6 +2,7 @@ using System.Globalization;
 using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Headless;
+using Avalonia.Input;
 using Avalonia.Threading;
 using Exemplo;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao.Cadastro;
@@ -35,5 +36,18 @@ public static class Abertura
         janela.Show();
         Dispatcher.UIThread.RunJobs();
         return (tela, janela);
+    }
+
+    /// <summary>
+    /// Clicks the middle of the control with the mouse, as the operator taps it.
+    /// </summary>
+    public static void Clique(Window janela, Visual alvo)
+    {
+        janela.UpdateLayout();
+        var ponto = alvo.TranslatePoint(new Point(alvo.Bounds.Width / 2, alvo.Bounds.Height / 2), janela)!.Value;
+        janela.MouseDown(ponto, MouseButton.Left);
+        janela.MouseUp(ponto, MouseButton.Left);
+        Dispatcher.UIThread.RunJobs();
+        janela.UpdateLayout();
     }
 }

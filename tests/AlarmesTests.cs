@@ -2,9 +2,7 @@ using System;
 using System.Linq;
 using Avalonia;
 using Avalonia.Controls;
-using Avalonia.Headless;
 using Avalonia.Headless.XUnit;
-using Avalonia.Input;
 using Avalonia.Threading;
 using Avalonia.VisualTree;
 using Solribex.Apresentacao.Avalonia.Buttons;
@@ -13,6 +11,7 @@ using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao.Cadastro;
 using Solribex.Maquina.Mensagens.ModuloControlador.Alarmes.Dados;
 using Xunit;
+using static Testes.Abertura;
 
 namespace Testes;
 
@@ -75,14 +74,6 @@ public class AlarmesTests
     }
 
     private static bool[] Habilitados(Control tela) => BotoesPagina(tela).Select(b => b.IsEffectivelyEnabled).ToArray();
-
-    private static void Clique(Window janela, Button botao)
-    {
-        var centro = botao.TranslatePoint(new Point(botao.Bounds.Width / 2, botao.Bounds.Height / 2), janela)!.Value;
-        janela.MouseDown(centro, MouseButton.Left);
-        janela.MouseUp(centro, MouseButton.Left);
-        Dispatcher.UIThread.RunJobs();
-    }
 
     /// <summary>
     /// The options (situation) combo comes first, then the filter (priority) one.

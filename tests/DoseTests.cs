@@ -17,6 +17,7 @@ using Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentacao;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao.Cadastro;
 using Xunit;
+using static Testes.Abertura;
 
 namespace Testes;
 
@@ -133,13 +134,4 @@ public class DoseTests
         Dispatcher.UIThread.RunJobs();
     }
 
-    private static void Clique(Window janela, Control controle)
-    {
-        janela.UpdateLayout();
-        var ponto = controle.TranslatePoint(new Point(controle.Bounds.Width / 2, controle.Bounds.Height / 2), janela)!.Value;
-        janela.MouseDown(ponto, MouseButton.Left);
-        janela.MouseUp(ponto, MouseButton.Left);
-        Dispatcher.UIThread.RunJobs();
-        janela.UpdateLayout();
-    }
 }

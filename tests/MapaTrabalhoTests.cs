@@ -3,9 +3,7 @@ using System.Linq;
 using System.Windows.Input;
 using Avalonia;
 using Avalonia.Controls;
-using Avalonia.Headless;
 using Avalonia.Headless.XUnit;
-using Avalonia.Input;
 using Avalonia.Media;
 using Avalonia.Threading;
 using Avalonia.VisualTree;
@@ -49,13 +47,7 @@ public class MapaTrabalhoTests : IDisposable
         Dispatcher.UIThread.RunJobs();
     }
 
-    private void Toque(Visual alvo)
-    {
-        var ponto = alvo.TranslatePoint(alvo.Bounds.Center - alvo.Bounds.Position, janelaAberta!)!.Value;
-        janelaAberta!.MouseDown(ponto, MouseButton.Left);
-        janelaAberta.MouseUp(ponto, MouseButton.Left);
-        Dispatcher.UIThread.RunJobs();
-    }
+    private void Toque(Visual alvo) => Abertura.Clique(janelaAberta!, alvo);
 
     private static bool Mostrado(Visual controle) => controle.GetVisualRoot() is not null && controle.IsEffectivelyVisible;
 
