@@ -14,7 +14,6 @@ namespace Exemplo;
 /// </summary>
 public class Terminal
 {
-    private readonly IServiceProvider telas = new PulverizacaoAplicativoApresentacaoContainerRegistration().Build();
     private readonly IServiceProvider servicos;
 
     public Terminal(ModeloControladorPulverizacao controlador)
@@ -28,7 +27,7 @@ public class Terminal
 
     public ModeloControladorPulverizacao Controlador { get; }
 
-    public IServiceProvider Telas => telas;
+    public IServiceProvider Telas { get; } = new PulverizacaoAplicativoApresentacaoContainerRegistration().Build();
 
     /// <summary>
     /// The screen type of that name in the library.
@@ -43,7 +42,7 @@ public class Terminal
     /// </summary>
     public Control AbraTela(Type tipoTela)
     {
-        var tela = (Control)telas.GetRequiredService(tipoTela);
+        var tela = (Control)Telas.GetRequiredService(tipoTela);
         var tipoBase = tipoTela.BaseType!;
         tela.DataContext = ActivatorUtilities.CreateInstance(servicos, tipoBase.GetGenericArguments()[0]);
         return tela;

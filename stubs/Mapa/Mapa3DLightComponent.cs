@@ -30,8 +30,14 @@ public class Mapa3DLightComponent : Border, IMapa3DLight
 
     public IMapa3DLight? IMapa { get => GetValue(IMapaProperty); set => SetValue(IMapaProperty, value); }
 
+    /// <summary>
+    /// The zoom factor of the view; 1 is the whole field.
+    /// </summary>
     public double Zoom { get; private set; } = 1;
 
+    /// <summary>
+    /// Whether the view is centred on the machine.
+    /// </summary>
     public bool Centralizado { get; private set; }
 
     public Mapa3DLightComponent()

@@ -29,8 +29,6 @@ public class DispositivoControladorPulverizacao
 
     public void Inicie() => relogio.Start();
 
-    public void Pare() => relogio.Stop();
-
     /// <summary>
     /// Sends one reading: the speed varies around 8 km/h and the real dose around the target.
     /// </summary>
