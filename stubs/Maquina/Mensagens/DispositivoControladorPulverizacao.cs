@@ -32,7 +32,7 @@ public class DispositivoControladorPulverizacao
     /// <summary>
     /// Sends one reading: the speed varies around 8 km/h and the real dose around the target.
     /// </summary>
-    public void EnvieLeituras()
+    private void EnvieLeituras()
     {
         var velocidade = 8 + variacao.NextDouble() - 0.5;
         var alvo = controlador.Produtos.Count > 0 ? controlador.Produtos[0].DosePlanejada ?? 0 : 0;
